@@ -658,7 +658,10 @@ namespace WindowsFormsApplication1
             String fileName = Class1.pstrFileDir + Class1.pstrFileName + Class1.pstrFileKey + Class1.pstrFileExp;
             if (File.Exists(fileName))
             {
+                // Mono's DataGridView drops rows that arrive while its new row is pending.
+                dataGridView1.AllowUserToAddRows = false;
                 dataSet1.ReadXml(fileName);
+                dataGridView1.AllowUserToAddRows = true;
             }
             SetFrmSize();
             progressBar1.Visible = false;

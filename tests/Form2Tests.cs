@@ -43,6 +43,22 @@ public class Form2Tests : IDisposable
         }
     }
 
+    // Each row: BackImg, BackClr, PosX, PosY, RailImg, Clockwise, Speed, ObjImg1, ObjClr.
+    private void WriteDefinition(params string[][] rows)
+    {
+        string[] names = { "BackImg", "BackClr", "PosX", "PosY", "RailImg", "Clockwise", "Speed", "ObjImg1", "ObjClr" };
+        string xml = "<?xml version=\"1.0\" standalone=\"yes\"?>\n<DataSet1>\n";
+        for (int r = 0; r < rows.Length; r++)
+        {
+            xml += "  <DioDef><SeqNo>" + (r + 1) + "</SeqNo>";
+            for (int c = 0; c < names.Length; c++)
+                if (rows[r][c] != "")
+                    xml += "<" + names[c] + ">" + rows[r][c] + "</" + names[c] + ">";
+            xml += "</DioDef>\n";
+        }
+        File.WriteAllText(Path.Combine(dir, "DioDef.xml"), xml + "</DataSet1>\n");
+    }
+
     private void Open()
     {
         form = new Form2();
@@ -70,6 +86,41 @@ public class Form2Tests : IDisposable
         Assert.True(Menu("ジオラマ表示ToolStripMenuItem").Visible);
         Assert.True(Menu("ファイル名参照ToolStripMenuItem").Visible);
         Assert.False(Menu("ジオラマ定義ToolStripMenuItem").Visible);
+    }
+
+    [Fact]
+    public void SavedDefinitionAppearsInGrid()
+    {
+        WriteDefinition(new[] { "bg.bmp", "None", "5", "6", "rail.bmp", "右回", "3", "car.bmp", "White" },
+                        new[] { "b2.bmp", "Blue", "7", "8", "", "左回", "2", "", "Red" });
+        Open();
+        Assert.Equal(3, Grid.Rows.Count);
+        Assert.Equal("bg.bmp", Grid.Rows[0].Cells["BackImg"].Value);
+        Assert.Equal((short)3, Grid.Rows[0].Cells["Speed"].Value);
+        Assert.Equal("左回", Grid.Rows[1].Cells["Clockwise"].Value);
+        Assert.Equal((short)8, Grid.Rows[1].Cells["PosY"].Value);
+        Assert.True(Grid.Rows[2].IsNewRow);
+    }
+
+    [Fact]
+    public void CloseSavesEditedDefinitionAndWindowPlace()
+    {
+        WriteDefinition(new[] { "bg.bmp", "None", "0", "0", "rail.bmp", "右回", "3", "car.bmp", "White" });
+        Open();
+        Grid.CurrentCell = Grid.Rows[0].Cells["BackImg"];
+        Grid.BeginEdit(true);
+        Grid.EditingControl.Text = "edited.bmp";
+        Grid.CurrentCell = Grid.Rows[0].Cells["Speed"];
+        form.Bounds = new Rectangle(12, 34, 640, 320);
+        Pump(100);
+        Menu("閉じるToolStripMenuItem").PerformClick();
+        Pump(100);
+        Assert.True(form.IsDisposed);
+        string xml = File.ReadAllText(Path.Combine(dir, "DioDef.xml"));
+        Assert.Contains("<BackImg>edited.bmp</BackImg>", xml);
+        Assert.DoesNotContain("bg.bmp", xml);
+        Assert.Contains("<RailImg>rail.bmp</RailImg>", xml);
+        Assert.Equal(new[] { 12, 34, 640, 320 }, new[] { Class1.pintLeft, Class1.pintTop, Class1.pintWidth, Class1.pintHeight });
     }
 
     [Fact]
