@@ -56,7 +56,7 @@ namespace WindowsFormsApplication1
                 fintObjCnt = new int[dataGridView1.Rows.Count];
                 bmpTBack = new Bitmap(Class1.pintImgWidth, Class1.pintImgHeight);
                 int backNo = 0;
-                int railNo = 0;
+                int railNo = -1;
                 for (int intNo = 0; intNo < dataGridView1.Rows.Count; intNo++)
                 {
                     progressBar1.Value = progressBar1.Value + 1;
@@ -64,7 +64,8 @@ namespace WindowsFormsApplication1
                     if (!dataGridView1.Rows[intNo].IsNewRow)
                     {
                         //背景の透明色判定
-                        String BackFname = Class1.pstrImgDir + @"\" + dataGridView1.Rows[intNo].Cells["BackImg"].Value.ToString();
+                        // Path.Combine: Mono does not take a backslash as a path separator.
+                        String BackFname = Path.Combine(Class1.pstrImgDir, dataGridView1.Rows[intNo].Cells["BackImg"].Value.ToString());
                         if (File.Exists(BackFname))
                         {
                             Bitmap bkBase = new Bitmap(BackFname);
@@ -87,7 +88,7 @@ namespace WindowsFormsApplication1
                         }
                         fblnBack[intNo] = false;
                         //軌道の色判定
-                        String RailFname = Class1.pstrImgDir + @"\" + dataGridView1.Rows[intNo].Cells["RailImg"].Value.ToString();
+                        String RailFname = Path.Combine(Class1.pstrImgDir, dataGridView1.Rows[intNo].Cells["RailImg"].Value.ToString());
                         if (File.Exists(RailFname))
                         {
                             Boolean blnClockwise = false;
@@ -118,7 +119,7 @@ namespace WindowsFormsApplication1
                         fintObjCnt[intNo] = 0;
                         for (int intNoO = 0; intNoO < 5; intNoO++)
                         {
-                            string ObjFname = Class1.pstrImgDir + @"\" + dataGridView1.Rows[intNo].Cells["ObjImg" + (intNoO + 1).ToString()].Value.ToString();
+                            string ObjFname = Path.Combine(Class1.pstrImgDir, dataGridView1.Rows[intNo].Cells["ObjImg" + (intNoO + 1).ToString()].Value.ToString());
                             if (File.Exists(ObjFname))
                             {
                                 fstrObjFn[intNo][fintObjCnt[intNo]] = ObjFname;

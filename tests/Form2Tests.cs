@@ -59,6 +59,25 @@ public class Form2Tests : IDisposable
         File.WriteAllText(Path.Combine(dir, "DioDef.xml"), xml + "</DataSet1>\n");
     }
 
+    private void SaveBmp(string name, int width, int height, Action<Graphics> draw)
+    {
+        using (Bitmap bmp = new Bitmap(width, height, PixelFormat.Format24bppRgb))
+        {
+            using (Graphics g = Graphics.FromImage(bmp))
+                draw(g);
+            bmp.Save(Path.Combine(dir, name), ImageFormat.Bmp);
+        }
+    }
+
+    // A 200x100 green background with a blue 20x20 square at (10,10), a rail that is the outline
+    // of the rectangle (100,100)-(300,250), and a 20x10 red icon.
+    private void WriteImages()
+    {
+        SaveBmp("bg.bmp", 200, 100, g => { g.Clear(Color.Lime); g.FillRectangle(Brushes.Blue, 10, 10, 20, 20); });
+        SaveBmp("rail.bmp", 400, 300, g => { g.Clear(Color.White); g.DrawRectangle(Pens.Black, 100, 100, 200, 150); });
+        SaveBmp("car.bmp", 20, 10, g => g.Clear(Color.Red));
+    }
+
     private void Open()
     {
         form = new Form2();
@@ -66,9 +85,54 @@ public class Form2Tests : IDisposable
         Pump(200);
     }
 
+    // Opens a one-row definition over the test images and clicks 風景の表示.
+    private void Show(params string[] row)
+    {
+        WriteImages();
+        WriteDefinition(row);
+        Open();
+        Menu("ジオラマ表示ToolStripMenuItem").PerformClick();
+        Pump(1500);
+    }
+
     private DataGridView Grid { get { return (DataGridView)form.Controls["dataGridView1"]; } }
 
     private ToolStripItem Menu(string name) { return form.MainMenuStrip.Items[name]; }
+
+    private Bitmap Picture()
+    {
+        Control box = form.Controls["pictureBox1"];
+        Bitmap bmp = new Bitmap(box.Width, box.Height);
+        box.DrawToBitmap(bmp, new Rectangle(0, 0, box.Width, box.Height));
+        return bmp;
+    }
+
+    // The centre of the red icon's pixels in the picture.
+    private static PointF IconAt(Bitmap bmp)
+    {
+        long x = 0, y = 0, n = 0;
+        for (int i = 0; i < bmp.Width; i++)
+            for (int j = 0; j < bmp.Height; j++)
+            {
+                Color c = bmp.GetPixel(i, j);
+                if (c.R > 200 && c.G < 60 && c.B < 60) { x += i; y += j; n++; }
+            }
+        Assert.True(n > 20, "the icon is drawn");
+        return new PointF((float)x / n, (float)y / n);
+    }
+
+    // The turn of the icon about the rail's centre between two frames: positive is clockwise on screen.
+    private float Turn(PointF p1, PointF p2)
+    {
+        float x1 = p1.X - 200, y1 = p1.Y - 175, x2 = p2.X - 200, y2 = p2.Y - 175;
+        return x1 * y2 - y1 * x2;
+    }
+
+    private static bool NearRail(PointF p)
+    {
+        return p.X > 80 && p.X < 320 && p.Y > 80 && p.Y < 270
+            && !(p.X > 120 && p.X < 280 && p.Y > 120 && p.Y < 230);
+    }
 
     [Fact]
     public void StartOpensInDefinitionModeWithClass1Window()
@@ -133,5 +197,66 @@ public class Form2Tests : IDisposable
             Grid.CurrentCell = Grid.Rows[0].Cells[column.Index];
             Assert.Equal(imageColumns.Contains(column.Name), Menu("ファイル名参照ToolStripMenuItem").Enabled);
         }
+    }
+
+    [Fact]
+    public void ShowPlacesBackgroundAndMovesIconAlongRailBothWays()
+    {
+        Show("bg.bmp", "Blue", "50", "30", "rail.bmp", "右回", "4", "car.bmp", "White");
+        Assert.False(Grid.Visible);
+        Bitmap first = Picture();
+        Assert.Equal(Color.Lime.ToArgb(), first.GetPixel(55, 35).ToArgb());
+        Assert.Equal(Color.White.ToArgb(), first.GetPixel(45, 25).ToArgb());
+        Assert.Equal(Color.White.ToArgb(), first.GetPixel(70, 50).ToArgb());
+        PointF p1 = IconAt(first);
+        Pump(500);
+        PointF p2 = IconAt(Picture());
+        Assert.True(NearRail(p1) && NearRail(p2), p1 + " " + p2);
+        Assert.True(Turn(p1, p2) > 0, "clockwise: " + p1 + " -> " + p2);
+
+        Menu("ジオラマ定義ToolStripMenuItem").PerformClick();
+        Grid.Rows[0].Cells["Clockwise"].Value = "左回";
+        Menu("ジオラマ表示ToolStripMenuItem").PerformClick();
+        Pump(1500);
+        p1 = IconAt(Picture());
+        Pump(500);
+        p2 = IconAt(Picture());
+        Assert.True(NearRail(p1) && NearRail(p2), p1 + " " + p2);
+        Assert.True(Turn(p1, p2) < 0, "anticlockwise: " + p1 + " -> " + p2);
+    }
+
+    [Fact]
+    public void ShowDrawsBackgroundOfRowWithoutRail()
+    {
+        Show("bg.bmp", "None", "", "", "", "", "", "", "");
+        Bitmap bmp = Picture();
+        Assert.Equal(Color.Lime.ToArgb(), bmp.GetPixel(100, 50).ToArgb());
+        Assert.Equal(Color.Blue.ToArgb(), bmp.GetPixel(15, 15).ToArgb());
+    }
+
+    [Fact]
+    public void DefinitionStopsAnimationAndShowsGrid()
+    {
+        Show("bg.bmp", "None", "0", "0", "rail.bmp", "", "4", "car.bmp", "White");
+        Menu("ジオラマ定義ToolStripMenuItem").PerformClick();
+        Pump(200);
+        Assert.True(Grid.Visible);
+        PointF p1 = IconAt(Picture());
+        Pump(500);
+        Assert.Equal(p1, IconAt(Picture()));
+    }
+
+    [Fact]
+    public void PlaybackStartsWithoutClickWhenSetBeforeOpening()
+    {
+        WriteImages();
+        WriteDefinition(new[] { "bg.bmp", "None", "0", "0", "rail.bmp", "右回", "4", "car.bmp", "White" });
+        Class1.pblnDioramaExec = true;
+        Open();
+        Pump(1300);
+        Assert.False(Grid.Visible);
+        PointF p1 = IconAt(Picture());
+        Pump(500);
+        Assert.NotEqual(p1, IconAt(Picture()));
     }
 }
