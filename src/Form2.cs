@@ -248,6 +248,7 @@ namespace WindowsFormsApplication1
             bkPoint = MakeObjPoints(getClock, pntS, pntE, objImg2.Width, objImg2.Height);
             g.DrawImage(objImg2, bkPoint);
             g.Dispose();
+            objImg2.Dispose();
             //アイコンの透明色を設定する
             if (getClrStr != "None")
                 objImg.MakeTransparent(getColor(getClrStr));
@@ -739,6 +740,7 @@ namespace WindowsFormsApplication1
         {
             // A new frame is built on every tick. The layers are drawn in grid row order, so later
             // rows cover earlier ones.
+            fbmpDiorama.Dispose();
             fbmpDiorama = new Bitmap(Class1.pintImgWidth, Class1.pintImgHeight);
             for (int i = 0; i < dataGridView1.Rows.Count; i++)
             {
@@ -766,6 +768,7 @@ namespace WindowsFormsApplication1
                         int iSpeed = Int32.Parse(intSpeed);
                         Bitmap bkBase = MakeObjImg(i, fintTimeCnt, blnClockwise, clrStr, iSpeed);
                         g.DrawImage(bkBase, 0, 0, bkBase.Width, bkBase.Height);
+                        bkBase.Dispose();
                     }
                     g.Dispose();
                 }

@@ -234,6 +234,19 @@ public class Form2Tests : IDisposable
         Assert.Equal(Color.Blue.ToArgb(), bmp.GetPixel(15, 15).ToArgb());
     }
 
+    // Each tick replaces a full-size frame and icon layer; the ones replaced must be freed.
+    [Fact]
+    public void PlaybackFreesTheBitmapsOfPastTicks()
+    {
+        Class1.pintImgWidth = 1600;
+        Class1.pintImgHeight = 1200;
+        Show("bg.bmp", "None", "0", "0", "rail.bmp", "右回", "4", "car.bmp", "White");
+        long before = Process.GetCurrentProcess().WorkingSet64;
+        Pump(1500);
+        long grown = Process.GetCurrentProcess().WorkingSet64 - before;
+        Assert.True(grown < 40 << 20, "grew by " + (grown >> 20) + " MB");
+    }
+
     [Fact]
     public void DefinitionStopsAnimationAndShowsGrid()
     {
