@@ -54,6 +54,7 @@ namespace WindowsFormsApplication1
                     fstrObjFn[intNo] = new string[5];
                 }
                 fintObjCnt = new int[dataGridView1.Rows.Count];
+                bmpTBack.Dispose();
                 bmpTBack = new Bitmap(Class1.pintImgWidth, Class1.pintImgHeight);
                 int backNo = 0;
                 int railNo = -1;
@@ -84,6 +85,7 @@ namespace WindowsFormsApplication1
                             Graphics g = Graphics.FromImage(bmpTBack);
                             g.DrawImage(bkBase, intPosX, intPosY, bkBase.Width, bkBase.Height);
                             g.Dispose();
+                            bkBase.Dispose();
                             backNo = intNo;
                         }
                         fblnBack[intNo] = false;
@@ -113,6 +115,7 @@ namespace WindowsFormsApplication1
                             fblnBack[intNo] = true;
                             railNo = intNo;
                             // After the snapshot, a fresh bitmap starts the next group of layers.
+                            bmpTBack.Dispose();
                             bmpTBack = new Bitmap(Class1.pintImgWidth, Class1.pintImgHeight);
                         }
                         //移動アイコンの透明色判定
@@ -138,6 +141,7 @@ namespace WindowsFormsApplication1
                     g.Dispose();
                     fblnBack[backNo] = true;
                 }
+                bmpTBack.Dispose();
                 Cursor.Current = Cursors.Default;
                 progressBar1.Visible = false;
                 timer1.Enabled = true;
@@ -431,6 +435,7 @@ namespace WindowsFormsApplication1
                         blnRails[pntMax.X, pntMax.Y] = true;
                     }
                 }
+                bkB.Dispose();
                 //軌道データ配列作成
                 bool[,] blnUsedRail = new bool[blnRails.GetLength(0), blnRails.GetLength(1)];
                 // Every array is sized to the whole pixel area, so the chain can never outgrow it.
