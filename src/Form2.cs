@@ -37,7 +37,6 @@ namespace WindowsFormsApplication1
                 progressBar1.Maximum = dataGridView1.Rows.Count + 5;
                 progressBar1.Value = progressBar1.Value + 1;
                 //キャッシュ作成
-                Bitmap bmpTBack = new Bitmap(Class1.pintImgWidth, Class1.pintImgHeight);
                 fbmpBack = new Bitmap[dataGridView1.Rows.Count];
                 fblnBack = new Boolean[dataGridView1.Rows.Count];
                 fpntRail = new Point[dataGridView1.Rows.Count][];
@@ -54,8 +53,7 @@ namespace WindowsFormsApplication1
                     fstrObjFn[intNo] = new string[5];
                 }
                 fintObjCnt = new int[dataGridView1.Rows.Count];
-                bmpTBack.Dispose();
-                bmpTBack = new Bitmap(Class1.pintImgWidth, Class1.pintImgHeight);
+                Bitmap bmpTBack = new Bitmap(Class1.pintImgWidth, Class1.pintImgHeight);
                 int backNo = 0;
                 int railNo = -1;
                 for (int intNo = 0; intNo < dataGridView1.Rows.Count; intNo++)
@@ -100,7 +98,7 @@ namespace WindowsFormsApplication1
                             if (String.IsNullOrEmpty(clockwiseStr))
                                 blnClockwise = true;
                             else
-                                if (dataGridView1.Rows[intNo].Cells["Clockwise"].Value.ToString() == "右回")
+                                if (clockwiseStr == "右回")
                                     blnClockwise = true;
                             // The arrays are passed by ref so that MakePntRail can replace this
                             // row's buffer and count in place.
@@ -152,7 +150,7 @@ namespace WindowsFormsApplication1
         {
             Point[] bkPoint = new Point[3];
             //地点間の絶対位置
-            double dCnt = Math.Pow(Math.Pow((getStart.X - getEnd.X), 2) + Math.Pow((getStart.Y - getEnd.Y), 2), Convert.ToDouble(0.5));
+            double dCnt = Math.Pow(Math.Pow((getStart.X - getEnd.X), 2) + Math.Pow((getStart.Y - getEnd.Y), 2), 0.5);
             double dCntX = 0;
             double dCntY = 0;
             double dCntDminX = 0;
@@ -246,10 +244,9 @@ namespace WindowsFormsApplication1
             }
             //動体アイコンを描く
             Graphics g = Graphics.FromImage(objImg);
-            Point[] bkPoint = new Point[3];
             // The three points follow the order DrawImage expects: upper-left, upper-right,
             // lower-left. The icon is stretched into the parallelogram they span.
-            bkPoint = MakeObjPoints(getClock, pntS, pntE, objImg2.Width, objImg2.Height);
+            Point[] bkPoint = MakeObjPoints(getClock, pntS, pntE, objImg2.Width, objImg2.Height);
             g.DrawImage(objImg2, bkPoint);
             g.Dispose();
             objImg2.Dispose();
