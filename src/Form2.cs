@@ -763,11 +763,11 @@ namespace WindowsFormsApplication1
                             if (clockwiseStr == "右回")
                             blnClockwise = true;
                         string clrStr = dataGridView1.Rows[i].Cells["ObjClr"].Value.ToString();
-                        string intSpeed = dataGridView1.Rows[i].Cells["Speed"].Value.ToString();
+                        string speedStr = dataGridView1.Rows[i].Cells["Speed"].Value.ToString();
                         // An empty speed defaults to 1.
-                        if (String.IsNullOrEmpty(intSpeed))
-                            intSpeed = "1";
-                        int iSpeed = Int32.Parse(intSpeed);
+                        if (String.IsNullOrEmpty(speedStr))
+                            speedStr = "1";
+                        int iSpeed = Int32.Parse(speedStr);
                         Bitmap bkBase = MakeObjImg(i, fintTimeCnt, blnClockwise, clrStr, iSpeed);
                         g.DrawImage(bkBase, 0, 0, bkBase.Width, bkBase.Height);
                         bkBase.Dispose();
