@@ -804,16 +804,13 @@ namespace WindowsFormsApplication1
         private void dataGridView1_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
             ファイル名参照ToolStripMenuItem.Enabled = false;
-            // These indexes are the image columns in grid order: BackImg 1, RailImg 5, ObjImg1 8,
-            // and ObjImg2 to ObjImg5 at 10 to 13. Reordering the columns means changing these
-            // numbers.
-            if (dataGridView1.CurrentCell.ColumnIndex == 1
-                || dataGridView1.CurrentCell.ColumnIndex == 5
-                || dataGridView1.CurrentCell.ColumnIndex == 8
-                || dataGridView1.CurrentCell.ColumnIndex == 10
-                || dataGridView1.CurrentCell.ColumnIndex == 11
-                || dataGridView1.CurrentCell.ColumnIndex == 12
-                || dataGridView1.CurrentCell.ColumnIndex == 13)
+            if (dataGridView1.CurrentCell.ColumnIndex == BackImg.Index
+                || dataGridView1.CurrentCell.ColumnIndex == RailImg.Index
+                || dataGridView1.CurrentCell.ColumnIndex == ObjImg1.Index
+                || dataGridView1.CurrentCell.ColumnIndex == ObjImg2.Index
+                || dataGridView1.CurrentCell.ColumnIndex == ObjImg3.Index
+                || dataGridView1.CurrentCell.ColumnIndex == ObjImg4.Index
+                || dataGridView1.CurrentCell.ColumnIndex == ObjImg5.Index)
             {
                 ファイル名参照ToolStripMenuItem.Enabled = true;
             }
